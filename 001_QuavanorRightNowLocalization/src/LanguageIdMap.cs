@@ -10,7 +10,7 @@ namespace Quavanor.RightNow.Localization
             { 6, "es-ES"},
             { 8, "fr-CA"},
             { 9, "fr-FR"},
-            {11, "jp-JP"}
+            {11, "ja-JP"}
         };
 
         /// <summary>
