@@ -90,6 +90,15 @@ namespace Quavanor.RightNow.Freedom.CtiLib
             browser.GetType().InvokeMember("Silent", BindingFlags.SetProperty, null, browser, new object[] { hide });
         }
 
+        /// <summary>
+        /// Version of this library without its revision, e.g. "1.0.0"; the page gets it as
+        /// addon_version.
+        /// </summary>
+        public static string GetCurrentVersion()
+        {
+            return Assembly.GetExecutingAssembly().GetName().Version.ToString(3);
+        }
+
         public static string GetWorkspaceName(global::RightNow.AddIns.Common.WorkspaceRecordType workspaceType, global::RightNow.AddIns.AddInViews.IWorkspaceRecord workspaceRecord)
         {
             // Types not listed below give an empty name; a contact gives "First Last".

@@ -121,8 +121,8 @@ namespace Quavanor.RightNow.Freedom.CtiLib.UI
                     var objName = Five9CtiUtilities.GetWorkspaceName(workspaceType, workspaceRecord);
                     if (!string.IsNullOrEmpty(objName))
                     {
-                        // recid consists of 2 parts: [record_id] NUMBERS 9-th = [workspace_type]) is unique for active tab 
-                        tabObj.objectId = (objId + ((int)workspaceType) * ((long)Int32.MaxValue + 1)).ToString();
+                        // recid consists of 2 parts: [record_id] below ten billion, [workspace_type] above it, as for visited records
+                        tabObj.objectId = (objId + ((int)workspaceType) * RightNowConnect.RnTypes.WORKSPACE_BASE_ID).ToString();
                         tabObj.objectName = objName;
                         tabObj.objectType = workspaceType.ToString();
                         return tabObj;

@@ -426,7 +426,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.WebBrowserInteraction
                 agent = agent.Replace("\\", "\\\\").Replace("'", "\\'");
                 string clause = string.Format("Task.CustomFields.c.quavanor_sessionid != '' AND Task.CustomFields.c.quavanor_agent = '{0}' AND Task.CompletedTime BETWEEN '{1}' AND '{2}'", 
                     agent, today.ToString("yyyy-MM-dd 00:00:00"), today.AddDays(1).ToString("yyyy-MM-dd 00:00:00"));
-                int todayCount = RightNowConnectProvider.GetObjectsNumber(typeof (RightNowConnectProvider), "Task", clause);
+                int todayCount = RightNowConnectProvider.GetObjectsNumber("Task", clause);
                 callback(todayCount);
             }));
         }

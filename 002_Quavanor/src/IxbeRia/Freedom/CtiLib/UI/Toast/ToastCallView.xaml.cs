@@ -1,9 +1,9 @@
-using Quavanor.IxbeRia.Freedom.CtiLib.Modules.Call;
+using Quavanor.RightNow.Freedom.CtiLib.Modules.Call;
 using log4net;
 using System;
 using System.Windows;
 
-namespace Quavanor.IxbeRia.Freedom.CtiLib.UI.Toast
+namespace Quavanor.RightNow.Freedom.CtiLib.UI.Toast
 {
     /// <summary>
     /// Interaction logic for ToastCallView.xaml
@@ -45,11 +45,13 @@ namespace Quavanor.IxbeRia.Freedom.CtiLib.UI.Toast
 
         private void btnAnswer_Click(object sender, RoutedEventArgs e)
         {
+            Call.AnswerCommand.Execute(null);
             Close();
         }
 
         private void btnReject_Click(object sender, RoutedEventArgs e)
         {
+            if (Call.RejectCommand.CanExecute(null)) Call.RejectCommand.Execute(null);
             Close();
         }
     }

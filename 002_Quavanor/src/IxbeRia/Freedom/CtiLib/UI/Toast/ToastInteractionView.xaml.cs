@@ -1,10 +1,10 @@
-using Quavanor.IxbeRia.Freedom.CtiLib.Modules.Interactions;
+using Quavanor.RightNow.Freedom.CtiLib.Modules.Interactions;
 using log4net;
 using System;
 using System.Collections.Generic;
 using System.Windows;
 
-namespace Quavanor.IxbeRia.Freedom.CtiLib.UI.Toast
+namespace Quavanor.RightNow.Freedom.CtiLib.UI.Toast
 {
     /// <summary>
     /// Interaction logic for ToastInteractionView.xaml
@@ -93,11 +93,13 @@ namespace Quavanor.IxbeRia.Freedom.CtiLib.UI.Toast
 
         private void btnAccept_Click(object sender, RoutedEventArgs e)
         {
+            Interaction.AcceptCommand.Execute(null);
             Close();
         }
 
         private void btnReject_Click(object sender, RoutedEventArgs e)
         {
+            Interaction.RejectCommand.Execute(null);
             Close();
         }
     }

@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 
-namespace Quavanor.IxbeRia.Freedom.CtiLib.UI.Toast
+namespace Quavanor.RightNow.Freedom.CtiLib.UI.Toast
 {
     /// <summary>
     /// Base for corner pop-ups: counts whole seconds from construction and closes once duration is

@@ -8,7 +8,6 @@ using Quavanor.RightNow.Freedom.CtiLib.Common;
 using Quavanor.RightNow.Localization;
 using Quavanor.RightNow.Freedom.CtiLib.Modules.Chat;
 using System.Windows;
-using Quavanor.RightNow.Freedom.CtiLib.Exceptions;
 using RightNow.AddIns.AddInViews;
 using RightNow.AddIns.Common;
 using Quavanor.RightNow.Freedom.CtiLib.UI.Toast;

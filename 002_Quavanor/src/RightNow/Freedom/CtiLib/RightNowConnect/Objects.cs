@@ -1,0 +1,858 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
+{
+	[Serializable]
+	[GeneratedCode("System.Xml", "4.7.3221.0")]
+	[DebuggerStepThrough]
+	[DesignerCategory("code")]
+	[XmlInclude(typeof(Task))]
+	[XmlInclude(typeof(Incident))]
+	[XmlInclude(typeof(Account))]
+	[XmlType(Namespace = "urn:base.ws.rightnow.com/v1_2")]
+	public abstract class RNObject : object, INotifyPropertyChanged
+	{
+		private ID iDField;
+
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		[XmlElement(Order = 0)]
+		public ID ID
+		{
+			get
+			{
+				return iDField;
+			}
+			set
+			{
+				iDField = value;
+				RaisePropertyChanged("ID");
+			}
+		}
+
+		protected void RaisePropertyChanged(string propertyName)
+		{
+			PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+			if (propertyChanged != null)
+			{
+				propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+	}
+
+	[Serializable]
+	[GeneratedCode("System.Xml", "4.7.3221.0")]
+	[DebuggerStepThrough]
+	[DesignerCategory("code")]
+	[XmlType(Namespace = "urn:base.ws.rightnow.com/v1_2")]
+	public class ID : object, INotifyPropertyChanged
+	{
+		private long idField;
+
+		private bool idFieldSpecified;
+
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		[XmlAttribute]
+		public long id
+		{
+			get
+			{
+				return idField;
+			}
+			set
+			{
+				idField = value;
+				RaisePropertyChanged("id");
+			}
+		}
+
+		[XmlIgnore]
+		public bool idSpecified
+		{
+			get
+			{
+				return idFieldSpecified;
+			}
+			set
+			{
+				idFieldSpecified = value;
+				RaisePropertyChanged("idSpecified");
+			}
+		}
+
+		protected void RaisePropertyChanged(string propertyName)
+		{
+			PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+			if (propertyChanged != null)
+			{
+				propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+	}
+
+	[Serializable]
+	[GeneratedCode("System.Xml", "4.7.3221.0")]
+	[DebuggerStepThrough]
+	[DesignerCategory("code")]
+	[XmlType(Namespace = "urn:base.ws.rightnow.com/v1_2")]
+	public class NamedID : object, INotifyPropertyChanged
+	{
+		private ID iDField;
+
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		[XmlElement(Order = 0)]
+		public ID ID
+		{
+			get
+			{
+				return iDField;
+			}
+			set
+			{
+				iDField = value;
+				RaisePropertyChanged("ID");
+			}
+		}
+
+		protected void RaisePropertyChanged(string propertyName)
+		{
+			PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+			if (propertyChanged != null)
+			{
+				propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+	}
+
+	[Serializable]
+	[GeneratedCode("System.Xml", "4.7.3221.0")]
+	[DebuggerStepThrough]
+	[DesignerCategory("code")]
+	[XmlType(Namespace = "urn:objects.ws.rightnow.com/v1_2")]
+	public class Task : RNObject
+	{
+		private NamedID assignedToAccountField;
+
+		private string commentField;
+
+		private DateTime completedTimeField;
+
+		private bool completedTimeFieldSpecified;
+
+		private NamedID contactField;
+
+		private GenericObject customFieldsField;
+
+		private TaskMarketingSettings marketingSettingsField;
+
+		private string nameField;
+
+		private NamedID organizationField;
+
+		private int percentCompleteField;
+
+		private bool percentCompleteFieldSpecified;
+
+		private TaskSalesSettings salesSettingsField;
+
+		private TaskServiceSettings serviceSettingsField;
+
+		private StatusWithType statusWithTypeField;
+
+		[XmlElement(Order = 0)]
+		public NamedID AssignedToAccount
+		{
+			get
+			{
+				return assignedToAccountField;
+			}
+			set
+			{
+				assignedToAccountField = value;
+				RaisePropertyChanged("AssignedToAccount");
+			}
+		}
+
+		[XmlElement(Order = 1)]
+		public string Comment
+		{
+			get
+			{
+				return commentField;
+			}
+			set
+			{
+				commentField = value;
+				RaisePropertyChanged("Comment");
+			}
+		}
+
+		[XmlElement(Order = 2)]
+		public DateTime CompletedTime
+		{
+			get
+			{
+				return completedTimeField;
+			}
+			set
+			{
+				completedTimeField = value;
+				RaisePropertyChanged("CompletedTime");
+			}
+		}
+
+		[XmlIgnore]
+		public bool CompletedTimeSpecified
+		{
+			get
+			{
+				return completedTimeFieldSpecified;
+			}
+			set
+			{
+				completedTimeFieldSpecified = value;
+				RaisePropertyChanged("CompletedTimeSpecified");
+			}
+		}
+
+		[XmlElement(Order = 3)]
+		public NamedID Contact
+		{
+			get
+			{
+				return contactField;
+			}
+			set
+			{
+				contactField = value;
+				RaisePropertyChanged("Contact");
+			}
+		}
+
+		[XmlElement(Order = 4)]
+		public GenericObject CustomFields
+		{
+			get
+			{
+				return customFieldsField;
+			}
+			set
+			{
+				customFieldsField = value;
+				RaisePropertyChanged("CustomFields");
+			}
+		}
+
+		[XmlElement(Order = 5)]
+		public TaskMarketingSettings MarketingSettings
+		{
+			get
+			{
+				return marketingSettingsField;
+			}
+			set
+			{
+				marketingSettingsField = value;
+				RaisePropertyChanged("MarketingSettings");
+			}
+		}
+
+		[XmlElement(Order = 6)]
+		public string Name
+		{
+			get
+			{
+				return nameField;
+			}
+			set
+			{
+				nameField = value;
+				RaisePropertyChanged("Name");
+			}
+		}
+
+		[XmlElement(Order = 7)]
+		public NamedID Organization
+		{
+			get
+			{
+				return organizationField;
+			}
+			set
+			{
+				organizationField = value;
+				RaisePropertyChanged("Organization");
+			}
+		}
+
+		[XmlElement(Order = 8)]
+		public int PercentComplete
+		{
+			get
+			{
+				return percentCompleteField;
+			}
+			set
+			{
+				percentCompleteField = value;
+				RaisePropertyChanged("PercentComplete");
+			}
+		}
+
+		[XmlIgnore]
+		public bool PercentCompleteSpecified
+		{
+			get
+			{
+				return percentCompleteFieldSpecified;
+			}
+			set
+			{
+				percentCompleteFieldSpecified = value;
+				RaisePropertyChanged("PercentCompleteSpecified");
+			}
+		}
+
+		[XmlElement(Order = 9)]
+		public TaskSalesSettings SalesSettings
+		{
+			get
+			{
+				return salesSettingsField;
+			}
+			set
+			{
+				salesSettingsField = value;
+				RaisePropertyChanged("SalesSettings");
+			}
+		}
+
+		[XmlElement(Order = 10)]
+		public TaskServiceSettings ServiceSettings
+		{
+			get
+			{
+				return serviceSettingsField;
+			}
+			set
+			{
+				serviceSettingsField = value;
+				RaisePropertyChanged("ServiceSettings");
+			}
+		}
+
+		[XmlElement(Order = 11)]
+		public StatusWithType StatusWithType
+		{
+			get
+			{
+				return statusWithTypeField;
+			}
+			set
+			{
+				statusWithTypeField = value;
+				RaisePropertyChanged("StatusWithType");
+			}
+		}
+	}
+
+	[Serializable]
+	[GeneratedCode("System.Xml", "4.7.3221.0")]
+	[DebuggerStepThrough]
+	[DesignerCategory("code")]
+	[XmlType(Namespace = "urn:objects.ws.rightnow.com/v1_2")]
+	public class TaskMarketingSettings : object, INotifyPropertyChanged
+	{
+		private NamedID campaignField;
+
+		private NamedID documentField;
+
+		private NamedID mailingField;
+
+		private NamedID surveyField;
+
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		[XmlElement(Order = 0)]
+		public NamedID Campaign
+		{
+			get
+			{
+				return campaignField;
+			}
+			set
+			{
+				campaignField = value;
+				RaisePropertyChanged("Campaign");
+			}
+		}
+
+		[XmlElement(Order = 1)]
+		public NamedID Document
+		{
+			get
+			{
+				return documentField;
+			}
+			set
+			{
+				documentField = value;
+				RaisePropertyChanged("Document");
+			}
+		}
+
+		[XmlElement(Order = 2)]
+		public NamedID Mailing
+		{
+			get
+			{
+				return mailingField;
+			}
+			set
+			{
+				mailingField = value;
+				RaisePropertyChanged("Mailing");
+			}
+		}
+
+		[XmlElement(Order = 3)]
+		public NamedID Survey
+		{
+			get
+			{
+				return surveyField;
+			}
+			set
+			{
+				surveyField = value;
+				RaisePropertyChanged("Survey");
+			}
+		}
+
+		protected void RaisePropertyChanged(string propertyName)
+		{
+			PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+			if (propertyChanged != null)
+			{
+				propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+	}
+
+	[Serializable]
+	[GeneratedCode("System.Xml", "4.7.3221.0")]
+	[DebuggerStepThrough]
+	[DesignerCategory("code")]
+	[XmlType(Namespace = "urn:objects.ws.rightnow.com/v1_2")]
+	public class TaskSalesSettings : object, INotifyPropertyChanged
+	{
+		private NamedID opportunityField;
+
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		[XmlElement(Order = 0)]
+		public NamedID Opportunity
+		{
+			get
+			{
+				return opportunityField;
+			}
+			set
+			{
+				opportunityField = value;
+				RaisePropertyChanged("Opportunity");
+			}
+		}
+
+		protected void RaisePropertyChanged(string propertyName)
+		{
+			PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+			if (propertyChanged != null)
+			{
+				propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+	}
+
+	[Serializable]
+	[GeneratedCode("System.Xml", "4.7.3221.0")]
+	[DebuggerStepThrough]
+	[DesignerCategory("code")]
+	[XmlType(Namespace = "urn:objects.ws.rightnow.com/v1_2")]
+	public class TaskServiceSettings : object, INotifyPropertyChanged
+	{
+		private NamedID answerField;
+
+		private NamedID incidentField;
+
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		[XmlElement(Order = 0)]
+		public NamedID Answer
+		{
+			get
+			{
+				return answerField;
+			}
+			set
+			{
+				answerField = value;
+				RaisePropertyChanged("Answer");
+			}
+		}
+
+		[XmlElement(Order = 1)]
+		public NamedID Incident
+		{
+			get
+			{
+				return incidentField;
+			}
+			set
+			{
+				incidentField = value;
+				RaisePropertyChanged("Incident");
+			}
+		}
+
+		protected void RaisePropertyChanged(string propertyName)
+		{
+			PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+			if (propertyChanged != null)
+			{
+				propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+	}
+
+	[Serializable]
+	[GeneratedCode("System.Xml", "4.7.3221.0")]
+	[DebuggerStepThrough]
+	[DesignerCategory("code")]
+	[XmlType(Namespace = "urn:objects.ws.rightnow.com/v1_2")]
+	public class StatusWithType : object, INotifyPropertyChanged
+	{
+		private NamedID statusField;
+
+		private NamedID statusTypeField;
+
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		[XmlElement(Order = 0)]
+		public NamedID Status
+		{
+			get
+			{
+				return statusField;
+			}
+			set
+			{
+				statusField = value;
+				RaisePropertyChanged("Status");
+			}
+		}
+
+		[XmlElement(Order = 1)]
+		public NamedID StatusType
+		{
+			get
+			{
+				return statusTypeField;
+			}
+			set
+			{
+				statusTypeField = value;
+				RaisePropertyChanged("StatusType");
+			}
+		}
+
+		protected void RaisePropertyChanged(string propertyName)
+		{
+			PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+			if (propertyChanged != null)
+			{
+				propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+	}
+
+	[Serializable]
+	[GeneratedCode("System.Xml", "4.7.3221.0")]
+	[DebuggerStepThrough]
+	[DesignerCategory("code")]
+	[XmlType(Namespace = "urn:objects.ws.rightnow.com/v1_2")]
+	public class Incident : RNObject
+	{
+		private GroupAccount assignedToField;
+
+		private NamedID queueField;
+
+		private StatusWithType statusWithTypeField;
+
+		private Thread[] threadsField;
+
+		[XmlElement(Order = 0)]
+		public GroupAccount AssignedTo
+		{
+			get
+			{
+				return assignedToField;
+			}
+			set
+			{
+				assignedToField = value;
+				RaisePropertyChanged("AssignedTo");
+			}
+		}
+
+		[XmlElement(Order = 1)]
+		public NamedID Queue
+		{
+			get
+			{
+				return queueField;
+			}
+			set
+			{
+				queueField = value;
+				RaisePropertyChanged("Queue");
+			}
+		}
+
+		[XmlElement(Order = 2)]
+		public StatusWithType StatusWithType
+		{
+			get
+			{
+				return statusWithTypeField;
+			}
+			set
+			{
+				statusWithTypeField = value;
+				RaisePropertyChanged("StatusWithType");
+			}
+		}
+
+		[XmlArrayItem("ThreadList", IsNullable = false)]
+		[XmlArray(Order = 3)]
+		public Thread[] Threads
+		{
+			get
+			{
+				return threadsField;
+			}
+			set
+			{
+				threadsField = value;
+				RaisePropertyChanged("Threads");
+			}
+		}
+	}
+
+	[Serializable]
+	[GeneratedCode("System.Xml", "4.7.3221.0")]
+	[DebuggerStepThrough]
+	[DesignerCategory("code")]
+	[XmlType(Namespace = "urn:objects.ws.rightnow.com/v1_2")]
+	public class GroupAccount : object, INotifyPropertyChanged
+	{
+		private NamedID accountField;
+
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		[XmlElement(Order = 0)]
+		public NamedID Account
+		{
+			get
+			{
+				return accountField;
+			}
+			set
+			{
+				accountField = value;
+				RaisePropertyChanged("Account");
+			}
+		}
+
+		protected void RaisePropertyChanged(string propertyName)
+		{
+			PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+			if (propertyChanged != null)
+			{
+				propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+	}
+
+	[Serializable]
+	[GeneratedCode("System.Xml", "4.7.3221.0")]
+	[DebuggerStepThrough]
+	[DesignerCategory("code")]
+	[XmlType(Namespace = "urn:objects.ws.rightnow.com/v1_2")]
+	public class Thread : object, INotifyPropertyChanged
+	{
+		private ActionEnum actionField;
+
+		private bool actionFieldSpecified;
+
+		private NamedID channelField;
+
+		private NamedID entryTypeField;
+
+		private string textField;
+
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		[XmlAttribute]
+		public ActionEnum action
+		{
+			get
+			{
+				return actionField;
+			}
+			set
+			{
+				actionField = value;
+				RaisePropertyChanged("action");
+			}
+		}
+
+		[XmlIgnore]
+		public bool actionSpecified
+		{
+			get
+			{
+				return actionFieldSpecified;
+			}
+			set
+			{
+				actionFieldSpecified = value;
+				RaisePropertyChanged("actionSpecified");
+			}
+		}
+
+		[XmlElement(Order = 0)]
+		public NamedID Channel
+		{
+			get
+			{
+				return channelField;
+			}
+			set
+			{
+				channelField = value;
+				RaisePropertyChanged("Channel");
+			}
+		}
+
+		[XmlElement(Order = 1)]
+		public NamedID EntryType
+		{
+			get
+			{
+				return entryTypeField;
+			}
+			set
+			{
+				entryTypeField = value;
+				RaisePropertyChanged("EntryType");
+			}
+		}
+
+		[XmlElement(Order = 2)]
+		public string Text
+		{
+			get
+			{
+				return textField;
+			}
+			set
+			{
+				textField = value;
+				RaisePropertyChanged("Text");
+			}
+		}
+
+		protected void RaisePropertyChanged(string propertyName)
+		{
+			PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+			if (propertyChanged != null)
+			{
+				propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+	}
+
+	[Serializable]
+	[GeneratedCode("System.Xml", "4.7.3221.0")]
+	[DebuggerStepThrough]
+	[DesignerCategory("code")]
+	[XmlType(Namespace = "urn:objects.ws.rightnow.com/v1_2")]
+	public class Account : RNObject
+	{
+		private Email[] emailsField;
+
+		private string loginField;
+
+		[XmlArrayItem("EmailList", IsNullable = false)]
+		[XmlArray(Order = 0)]
+		public Email[] Emails
+		{
+			get
+			{
+				return emailsField;
+			}
+			set
+			{
+				emailsField = value;
+				RaisePropertyChanged("Emails");
+			}
+		}
+
+		[XmlElement(Order = 1)]
+		public string Login
+		{
+			get
+			{
+				return loginField;
+			}
+			set
+			{
+				loginField = value;
+				RaisePropertyChanged("Login");
+			}
+		}
+	}
+
+	[Serializable]
+	[GeneratedCode("System.Xml", "4.7.3221.0")]
+	[DebuggerStepThrough]
+	[DesignerCategory("code")]
+	[XmlType(Namespace = "urn:objects.ws.rightnow.com/v1_2")]
+	public class Email
+	{
+	}
+
+	// Types that only Contact in Soap.cs names; the project never fills them.
+	public class Address { }
+	public class Banner { }
+	public class ChannelUsername { }
+	public class CRMModules { }
+	public class FileAttachmentCommon { }
+	public class ContactMarketingSettings { }
+	public class PersonName { }
+	public class Note { }
+	public class ContactOpenIDAccount { }
+	public class Phone { }
+	public class ContactSalesSettings { }
+	public class ContactServiceSettings { }
+	public class NamedIDDelta { }
+	public class NamedIDHierarchy { }
+	public class ContactNullFields { }
+}
