@@ -25,7 +25,7 @@ namespace Quavanor.RightNow.Freedom.Installer.RightNow
         {
             if (Five9InstallerContext.Instance.Assembly != null)
             {
-                type = Five9InstallerContext.Instance.Assembly.GetTypes().FirstOrDefault(el => el.FullName.Equals(typeFullName));
+                type = Five9InstallerContext.Instance.Assembly.GetType(typeFullName);
                 if (type != null)
                 {
                     instance = Activator.CreateInstance(type);
@@ -81,7 +81,7 @@ namespace Quavanor.RightNow.Freedom.Installer.RightNow
                 if (Five9InstallerContext.Instance.Assembly != null)
                 {
                     context.LogMessage("It is the first run of Quavanor RN plugin. Initialize it.");
-                    type = Five9InstallerContext.Instance.Assembly.GetTypes().FirstOrDefault(el => el.FullName.Equals(typeFullName));
+                    type = Five9InstallerContext.Instance.Assembly.GetType(typeFullName);
                     if (type != null)
                     {
                         instance = Activator.CreateInstance(type);

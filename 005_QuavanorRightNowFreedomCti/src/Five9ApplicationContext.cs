@@ -125,6 +125,7 @@ namespace Quavanor.RightNow.Freedom.Cti
             }
 
             log.Info("+++OnLogout()");
+            ProxyMethods.LocalStorageHandlers.RemoveAllPages();
         }
 
         public void OnConsoleOpen()

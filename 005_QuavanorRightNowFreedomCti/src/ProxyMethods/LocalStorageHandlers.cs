@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Windows;
+using Quavanor.RightNow.Freedom.CtiLib;
 
 namespace Quavanor.RightNow.Freedom.Cti.ProxyMethods
 {
@@ -173,7 +174,7 @@ namespace Quavanor.RightNow.Freedom.Cti.ProxyMethods
                         try
                         {
                             var proxy = browserPages[page.Key];
-                            Five9Utilities.InvokeCallbackAsync(proxy, message);
+                            Five9CtiUtilities.InvokeCallbackAsync(proxy, message);
                         }
                         catch (Exception e)
                         {

@@ -12,6 +12,7 @@ using System.Windows.Controls;
 using System.Windows.Navigation;
 using Shell32;
 using Quavanor.RightNow.Localization;
+using Quavanor.RightNow.Freedom.CtiLib;
 
 namespace Quavanor.RightNow.Freedom.Cti.UI
 {
@@ -33,7 +34,7 @@ namespace Quavanor.RightNow.Freedom.Cti.UI
                 return;
             }
 
-            Five9Utilities.HideScriptErrors(wbMain, Five9Settings.Settings.HideJavascriptErrors);
+            Five9CtiUtilities.HideScriptErrors(wbMain, Five9Settings.Settings.HideJavascriptErrors);
             wbMain.AllowDrop = false;
             wbMain.ObjectForScripting = Five9ApplicationContext.Instance.CtiLibProxy;
             log.InfoFormat("Navigate webbrowser to {0}", mainUrl);
@@ -107,7 +108,7 @@ namespace Quavanor.RightNow.Freedom.Cti.UI
             // The indexer replaces any existing value, so a URL that already has addon or
             // addon_version is not given duplicate keys.
             query["addon"] = Uri.EscapeUriString(ADDON_NAME);
-            query["addon_version"] = Uri.EscapeUriString(Five9Utilities.GetCurrentVersion());
+            query["addon_version"] = Uri.EscapeUriString(Five9CtiUtilities.GetCurrentVersion());
 
             // ToString on the collection from ParseQueryString URL-encodes the pairs and joins
             // them with "&".
