@@ -35,4 +35,9 @@ namespace mshtml
         [DispId(1009)]
         void submit();
     }
+
+    [Guid("626FC520-A41E-11CF-A731-00A0C9082637"), ComImport, TypeIdentifier]
+    public interface IHTMLDocument
+    {
+    }
 }
