@@ -8,6 +8,8 @@ using Quavanor.RightNow.Freedom.Installer;
 using Xunit;
 using ChatAutomationAddIn = Quavanor.RightNow.Freedom.Cti.RightNow.AddIns.Five9ChatAutomationAddIn;
 using NavigationProxy = Quavanor.RightNow.Freedom.Installer.RightNow.AddIns.Five9NavigationSectionFactory;
+using ConsoleOpenHandler = Quavanor.RightNow.Freedom.Cti.RightNow.Events.ConsoleOpenEventHandler;
+using ConsoleCloseProxy = Quavanor.RightNow.Freedom.Installer.RightNow.Events.ConsoleCloseEventHandler;
 
 // The add-in contexts are process-wide singletons, and the adapter folder is shared.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -92,6 +94,19 @@ namespace Quavanor.Tests
         }
 
         [Fact]
+        public void ConsoleOpenAndCloseReachTheAddInThroughItsProxy()
+        {
+            InitAssembly();
+            var console = new StandInGlobalContext();
+            Assert.True(new ConsoleOpenHandler().Initialize(console));
+            Assert.Contains("ConsoleOpenEventHandler Initialized", console.Messages);
+
+            new ConsoleCloseProxy().Notify(System.Windows.Forms.CloseReason.UserClosing);
+            var shared = (StandInGlobalContext)Five9ApplicationContext.Instance.RightNowGlobalContext;
+            Assert.Contains("ConsoleCloseEventHandler notified of ConsoleClose event", shared.Messages);
+        }
+
+        [Fact]
         public void SettingsLoadReadsTheAdapterFolderFileElseKeepsDefaults()
         {
             var settingsFile = Path.Combine(AdapterFolder, "settings.txt");
@@ -122,10 +137,12 @@ namespace Quavanor.Tests
 
                 Assert.True(new ChatAutomationAddIn().Initialize(first));
                 Assert.Equal("ja-JP", Thread.CurrentThread.CurrentUICulture.Name);
+                var kept = Five9ApplicationContext.Instance.RightNowGlobalContext;
                 Assert.True(new ChatAutomationAddIn().Initialize(second));
                 Assert.Equal("fr-CA", Thread.CurrentThread.CurrentUICulture.Name);
 
-                Assert.Same(first, Five9ApplicationContext.Instance.RightNowGlobalContext);
+                Assert.NotNull(kept);
+                Assert.Same(kept, Five9ApplicationContext.Instance.RightNowGlobalContext);
             }
             finally
             {

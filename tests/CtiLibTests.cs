@@ -5,6 +5,7 @@ using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
 using System.Xml.Linq;
 using ConsoleHost;
+using Microsoft.Win32;
 using Quavanor.RightNow.Freedom.CtiLib.RightNowConnect;
 using Quavanor.RightNow.Freedom.CtiLib.RightNowConnect.CustomFields;
 using Quavanor.RightNow.Freedom.CtiLib.TabHandlers;
@@ -45,6 +46,21 @@ namespace Quavanor.Tests
             Assert.True(workspace.Close());
             TabChangeEventHandler.EnqueueAll();
             Assert.Single(workspace.Commands);
+        }
+
+        [Fact]
+        public void IeEmulationIsRaisedToEdgeModeButNeverLowered()
+        {
+            const string key = @"HKEY_CURRENT_USER\SOFTWARE\Microsoft\Internet Explorer\MAIN\FeatureControl\FEATURE_BROWSER_EMULATION";
+            var scripting = new Quavanor.RightNow.Freedom.CtiLib.WebBrowserInteraction.ScriptingObject();
+
+            Registry.SetValue(key, "RightNow.CX.exe", 7000, RegistryValueKind.DWord);
+            scripting.SetUpIeEmulation(null);
+            Assert.Equal(0x2AF9, Registry.GetValue(key, "RightNow.CX.exe", null));
+
+            Registry.SetValue(key, "RightNow.CX.exe", 12000, RegistryValueKind.DWord);
+            scripting.SetUpIeEmulation(null);
+            Assert.Equal(12000, Registry.GetValue(key, "RightNow.CX.exe", null));
         }
 
         [Fact]

@@ -1,8 +1,10 @@
 #!/usr/bin/env bash
-# Starts the side window WelviVio.exe under Mono and Xvfb beside the stand-in integration server:
-# makes a certificate for localhost that Mono trusts, serves the placeholder agent page on
-# 127.0.0.1:$PORT, points the adapter's FreedomHost setting at it and runs WelviVio.exe "$@".
-# IDP_LOGIN_URL sets the IdpLoginUrl setting; with SERVER=down the server is not started. Build first (bash tests/run.sh or dotnet build).
+# Runs a program of this project (WelviVio.exe, or the browser stand-in that starts it) under Mono and
+# Xvfb beside the stand-in integration server: makes a certificate for localhost that Mono trusts,
+# serves the placeholder agent page on 127.0.0.1:$PORT and points the adapter's FreedomHost setting at
+# it, then runs "mono PROGRAM.exe ARGS..." and waits while a side window it started is open.
+# IDP_LOGIN_URL sets the IdpLoginUrl setting; with SERVER=down the server is not started.
+# Build first (bash tests/run.sh or dotnet build Quavanor.sln).
 set -e
 cd "$(dirname "$0")/../.."
 PORT=${PORT:-8443}
@@ -22,8 +24,9 @@ fi
 key='@"HKEY_CURRENT_USER\SOFTWARE\Quavanor\Adapter"'
 csharp -e "Microsoft.Win32.Registry.SetValue($key, \"FreedomHost\", \"localhost:$PORT\");
     Microsoft.Win32.Registry.SetValue($key, \"IdpLoginUrl\", \"${IDP_LOGIN_URL:-}\");"
+run='MONO_IOMAP=all mono "$@"; while pgrep -f WelviVio.exe >/dev/null; do sleep 1; done'
 if [ -n "${DISPLAY:-}" ]; then
-    MONO_IOMAP=all mono 004_WelviVio/bin/Debug/net48/WelviVio.exe "$@"
+    bash -c "$run" run "$@"
 else
-    MONO_IOMAP=all xvfb-run -a mono 004_WelviVio/bin/Debug/net48/WelviVio.exe "$@"
+    xvfb-run -a bash -c "$run" run "$@"
 fi
