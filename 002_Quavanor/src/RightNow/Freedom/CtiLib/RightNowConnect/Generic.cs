@@ -19,7 +19,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		[XmlElement(Order = 0)]
+		[XmlElement]
 		public RNObjectType ObjectType
 		{
 			get
@@ -33,7 +33,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement("GenericFields", Order = 1)]
+		[XmlElement("GenericFields")]
 		public GenericField[] GenericFields
 		{
 			get
@@ -68,7 +68,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		[XmlElement(Order = 0)]
+		[XmlElement]
 		public string TypeName
 		{
 			get
@@ -109,7 +109,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		[XmlElement(Order = 0)]
+		[XmlElement]
 		public DataValue DataValue
 		{
 			get
@@ -188,8 +188,8 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		[XmlElement("ObjectValue", typeof(GenericObject), Order = 0)]
-		[XmlElement("StringValue", typeof(string), Order = 0)]
+		[XmlElement("ObjectValue", typeof(GenericObject))]
+		[XmlElement("StringValue", typeof(string))]
 		[XmlChoiceIdentifier("ItemsElementName")]
 		public object[] Items
 		{
@@ -204,7 +204,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement("ItemsElementName", Order = 1)]
+		[XmlElement("ItemsElementName")]
 		[XmlIgnore]
 		public ItemsChoiceType[] ItemsElementName
 		{

@@ -18,7 +18,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		[XmlElement(Order = 0)]
+		[XmlElement]
 		public string AppID
 		{
 			get
@@ -55,7 +55,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		[XmlElement(Order = 0)]
+		[XmlElement]
 		public bool SuppressExternalEvents
 		{
 			get
@@ -69,7 +69,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement(Order = 1)]
+		[XmlElement]
 		public bool SuppressRules
 		{
 			get
@@ -106,7 +106,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		[XmlElement(Order = 0)]
+		[XmlElement]
 		public bool SuppressExternalEvents
 		{
 			get
@@ -120,7 +120,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement(Order = 1)]
+		[XmlElement]
 		public bool SuppressRules
 		{
 			get
@@ -155,7 +155,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		[XmlElement(Order = 0)]
+		[XmlElement]
 		public bool FetchAllNames
 		{
 			get
@@ -191,7 +191,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 		public event PropertyChangedEventHandler PropertyChanged;
 
 		[XmlArrayItem("CSVTable", IsNullable = false)]
-		[XmlArray(Order = 0)]
+		[XmlArray]
 		public CSVTable[] CSVTables
 		{
 			get
@@ -227,7 +227,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 		public event PropertyChangedEventHandler PropertyChanged;
 
 		[XmlArrayItem("Row", IsNullable = false)]
-		[XmlArray(Order = 0)]
+		[XmlArray]
 		public string[] Rows
 		{
 			get

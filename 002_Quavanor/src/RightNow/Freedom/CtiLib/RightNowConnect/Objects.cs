@@ -20,7 +20,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		[XmlElement(Order = 0)]
+		[XmlElement]
 		public ID ID
 		{
 			get
@@ -106,7 +106,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		[XmlElement(Order = 0)]
+		[XmlElement]
 		public ID ID
 		{
 			get
@@ -165,7 +165,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		private StatusWithType statusWithTypeField;
 
-		[XmlElement(Order = 0)]
+		[XmlElement]
 		public NamedID AssignedToAccount
 		{
 			get
@@ -179,7 +179,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement(Order = 1)]
+		[XmlElement]
 		public string Comment
 		{
 			get
@@ -193,7 +193,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement(Order = 2)]
+		[XmlElement]
 		public DateTime CompletedTime
 		{
 			get
@@ -221,7 +221,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement(Order = 3)]
+		[XmlElement]
 		public NamedID Contact
 		{
 			get
@@ -235,7 +235,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement(Order = 4)]
+		[XmlElement]
 		public GenericObject CustomFields
 		{
 			get
@@ -249,7 +249,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement(Order = 5)]
+		[XmlElement]
 		public TaskMarketingSettings MarketingSettings
 		{
 			get
@@ -263,7 +263,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement(Order = 6)]
+		[XmlElement]
 		public string Name
 		{
 			get
@@ -277,7 +277,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement(Order = 7)]
+		[XmlElement]
 		public NamedID Organization
 		{
 			get
@@ -291,7 +291,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement(Order = 8)]
+		[XmlElement]
 		public int PercentComplete
 		{
 			get
@@ -319,7 +319,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement(Order = 9)]
+		[XmlElement]
 		public TaskSalesSettings SalesSettings
 		{
 			get
@@ -333,7 +333,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement(Order = 10)]
+		[XmlElement]
 		public TaskServiceSettings ServiceSettings
 		{
 			get
@@ -347,7 +347,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement(Order = 11)]
+		[XmlElement]
 		public StatusWithType StatusWithType
 		{
 			get
@@ -379,7 +379,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		[XmlElement(Order = 0)]
+		[XmlElement]
 		public NamedID Campaign
 		{
 			get
@@ -393,7 +393,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement(Order = 1)]
+		[XmlElement]
 		public NamedID Document
 		{
 			get
@@ -407,7 +407,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement(Order = 2)]
+		[XmlElement]
 		public NamedID Mailing
 		{
 			get
@@ -421,7 +421,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement(Order = 3)]
+		[XmlElement]
 		public NamedID Survey
 		{
 			get
@@ -456,7 +456,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		[XmlElement(Order = 0)]
+		[XmlElement]
 		public NamedID Opportunity
 		{
 			get
@@ -493,7 +493,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		[XmlElement(Order = 0)]
+		[XmlElement]
 		public NamedID Answer
 		{
 			get
@@ -507,7 +507,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement(Order = 1)]
+		[XmlElement]
 		public NamedID Incident
 		{
 			get
@@ -544,7 +544,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		[XmlElement(Order = 0)]
+		[XmlElement]
 		public NamedID Status
 		{
 			get
@@ -558,7 +558,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement(Order = 1)]
+		[XmlElement]
 		public NamedID StatusType
 		{
 			get
@@ -597,7 +597,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		private Thread[] threadsField;
 
-		[XmlElement(Order = 0)]
+		[XmlElement]
 		public GroupAccount AssignedTo
 		{
 			get
@@ -611,7 +611,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement(Order = 1)]
+		[XmlElement]
 		public NamedID Queue
 		{
 			get
@@ -625,7 +625,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement(Order = 2)]
+		[XmlElement]
 		public StatusWithType StatusWithType
 		{
 			get
@@ -640,7 +640,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 		}
 
 		[XmlArrayItem("ThreadList", IsNullable = false)]
-		[XmlArray(Order = 3)]
+		[XmlArray]
 		public Thread[] Threads
 		{
 			get
@@ -666,7 +666,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		[XmlElement(Order = 0)]
+		[XmlElement]
 		public NamedID Account
 		{
 			get
@@ -737,7 +737,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement(Order = 0)]
+		[XmlElement]
 		public NamedID Channel
 		{
 			get
@@ -751,7 +751,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement(Order = 1)]
+		[XmlElement]
 		public NamedID EntryType
 		{
 			get
@@ -765,7 +765,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement(Order = 2)]
+		[XmlElement]
 		public string Text
 		{
 			get
@@ -801,7 +801,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 		private string loginField;
 
 		[XmlArrayItem("EmailList", IsNullable = false)]
-		[XmlArray(Order = 0)]
+		[XmlArray]
 		public Email[] Emails
 		{
 			get
@@ -815,7 +815,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement(Order = 1)]
+		[XmlElement]
 		public string Login
 		{
 			get
