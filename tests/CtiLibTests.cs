@@ -64,6 +64,30 @@ namespace Quavanor.Tests
         }
 
         [Fact]
+        public void GetReplyWithFieldsTheTypesLeaveOutStillGivesIncidentStatusQueueAndOwner()
+        {
+            const string reply = @"<s:Envelope xmlns:s='http://schemas.xmlsoap.org/soap/envelope/' xmlns:i='http://www.w3.org/2001/XMLSchema-instance'
+                xmlns:m='urn:messages.ws.rightnow.com/v1_2' xmlns:o='urn:objects.ws.rightnow.com/v1_2' xmlns:b='urn:base.ws.rightnow.com/v1_2'>
+              <s:Body><m:GetResponse><m:RNObjectsResult><m:RNObjects i:type='o:Incident'>
+                <b:ID id='42'/>
+                <o:AssignedTo><o:Account><b:ID id='5'/><b:Name>jdoe</b:Name></o:Account><o:StaffGroup><b:ID id='9'/></o:StaffGroup></o:AssignedTo>
+                <o:CreatedTime>2026-01-01T00:00:00Z</o:CreatedTime>
+                <o:Queue><b:ID id='3'/></o:Queue>
+                <o:ReferenceNumber>260101-000001</o:ReferenceNumber>
+                <o:StatusWithType><o:Status><b:ID id='1'/></o:Status><o:StatusType><b:ID id='2'/></o:StatusType></o:StatusWithType>
+              </m:RNObjects></m:RNObjectsResult></m:GetResponse></s:Body></s:Envelope>";
+            var message = Message.CreateMessage(System.Xml.XmlReader.Create(new System.IO.StringReader(reply)), int.MaxValue, MessageVersion.Soap11);
+            var converter = TypedMessageConverter.Create(typeof(GetResponse), "Get", new XmlSerializerFormatAttribute());
+
+            var incident = (Incident)((GetResponse)converter.FromMessage(message)).RNObjectsResult.Single();
+
+            Assert.Equal(42, incident.ID.id);
+            Assert.Equal(5, incident.AssignedTo.Account.ID.id);
+            Assert.Equal(3, incident.Queue.ID.id);
+            Assert.Equal(2, incident.StatusWithType.StatusType.ID.id);
+        }
+
+        [Fact]
         public void SetCustomFieldValuesLeavesTaskWithoutValuesUnchanged()
         {
             var task = new Task();
