@@ -4,7 +4,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
 using System.ServiceModel;
 using System.Windows.Forms;
 using RightNow.AddIns.Common;
@@ -136,11 +135,6 @@ namespace RightNow.AddIns.AddInViews
 
     public interface IContentPaneControl
     {
-        bool BeforeClose();
-        void Closed();
-        Image Image16 { get; }
-        string Text { get; }
-        IList<IEditorRibbonButton> RibbonButtons { get; }
         string UniqueID { get; }
     }
 
@@ -151,14 +145,10 @@ namespace RightNow.AddIns.AddInViews
 
     public interface INavigationSection2 : IAddInControl
     {
-        string HeaderText { get; }
     }
 
     public interface INavigationSectionFactory2 : IAddInBase
     {
-        Image Image16 { get; }
-        string Text { get; }
-        string Tooltip { get; }
         INavigationSection2 CreateControl(bool inDesignMode);
     }
 
@@ -168,9 +158,6 @@ namespace RightNow.AddIns.AddInViews
 
     public interface IWorkspaceComponentFactory2 : IAddInBase
     {
-        Image Image16 { get; }
-        string Text { get; }
-        string Tooltip { get; }
         IWorkspaceComponent2 CreateControl(bool inDesignMode, IRecordContext context);
     }
 
