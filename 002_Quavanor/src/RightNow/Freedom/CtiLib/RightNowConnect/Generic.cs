@@ -19,7 +19,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		[XmlElement]
 		public RNObjectType ObjectType
 		{
 			get
@@ -68,7 +67,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		[XmlElement]
 		public string TypeName
 		{
 			get
@@ -109,7 +107,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		[XmlElement]
 		public DataValue DataValue
 		{
 			get

@@ -18,7 +18,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		[XmlElement]
 		public string AppID
 		{
 			get
@@ -55,7 +54,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		[XmlElement]
 		public bool SuppressExternalEvents
 		{
 			get
@@ -69,7 +67,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement]
 		public bool SuppressRules
 		{
 			get
@@ -106,7 +103,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		[XmlElement]
 		public bool SuppressExternalEvents
 		{
 			get
@@ -120,7 +116,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement]
 		public bool SuppressRules
 		{
 			get
@@ -155,7 +150,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		[XmlElement]
 		public bool FetchAllNames
 		{
 			get

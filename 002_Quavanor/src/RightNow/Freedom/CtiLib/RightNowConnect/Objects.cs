@@ -20,7 +20,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		[XmlElement]
 		public ID ID
 		{
 			get
@@ -106,7 +105,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		[XmlElement]
 		public ID ID
 		{
 			get
@@ -165,7 +163,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		private StatusWithType statusWithTypeField;
 
-		[XmlElement]
 		public NamedID AssignedToAccount
 		{
 			get
@@ -179,7 +176,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement]
 		public string Comment
 		{
 			get
@@ -193,7 +189,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement]
 		public DateTime CompletedTime
 		{
 			get
@@ -221,7 +216,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement]
 		public NamedID Contact
 		{
 			get
@@ -235,7 +229,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement]
 		public GenericObject CustomFields
 		{
 			get
@@ -249,7 +242,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement]
 		public TaskMarketingSettings MarketingSettings
 		{
 			get
@@ -263,7 +255,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement]
 		public string Name
 		{
 			get
@@ -277,7 +268,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement]
 		public NamedID Organization
 		{
 			get
@@ -291,7 +281,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement]
 		public int PercentComplete
 		{
 			get
@@ -319,7 +308,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement]
 		public TaskSalesSettings SalesSettings
 		{
 			get
@@ -333,7 +321,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement]
 		public TaskServiceSettings ServiceSettings
 		{
 			get
@@ -347,7 +334,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement]
 		public StatusWithType StatusWithType
 		{
 			get
@@ -379,7 +365,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		[XmlElement]
 		public NamedID Campaign
 		{
 			get
@@ -393,7 +378,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement]
 		public NamedID Document
 		{
 			get
@@ -407,7 +391,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement]
 		public NamedID Mailing
 		{
 			get
@@ -421,7 +404,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement]
 		public NamedID Survey
 		{
 			get
@@ -456,7 +438,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		[XmlElement]
 		public NamedID Opportunity
 		{
 			get
@@ -493,7 +474,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		[XmlElement]
 		public NamedID Answer
 		{
 			get
@@ -507,7 +487,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement]
 		public NamedID Incident
 		{
 			get
@@ -544,7 +523,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		[XmlElement]
 		public NamedID Status
 		{
 			get
@@ -558,7 +536,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement]
 		public NamedID StatusType
 		{
 			get
@@ -597,7 +574,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		private Thread[] threadsField;
 
-		[XmlElement]
 		public GroupAccount AssignedTo
 		{
 			get
@@ -611,7 +587,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement]
 		public NamedID Queue
 		{
 			get
@@ -625,7 +600,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement]
 		public StatusWithType StatusWithType
 		{
 			get
@@ -666,7 +640,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		[XmlElement]
 		public NamedID Account
 		{
 			get
@@ -737,7 +710,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement]
 		public NamedID Channel
 		{
 			get
@@ -751,7 +723,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement]
 		public NamedID EntryType
 		{
 			get
@@ -765,7 +736,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement]
 		public string Text
 		{
 			get
@@ -815,7 +785,6 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			}
 		}
 
-		[XmlElement]
 		public string Login
 		{
 			get
