@@ -1,6 +1,5 @@
 using RightNow.AddIns.AddInViews;
 using System;
-using System.Linq;
 using System.Reflection;
 using System.Windows;
 

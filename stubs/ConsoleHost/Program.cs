@@ -1,8 +1,9 @@
 // Host example: a stand-in for the console (the host program, not rebuilt), Windows only because the
-// add-ins' views are WPF. It loads the installer's proxy add-ins as the console does, applies their
-// server configuration defaults, initializes them, shows the navigation section and the two workspace
-// components of a stand-in contact in one window, and raises login, console open, logout and console
-// close. An optional argument replaces the NetworkDomain setting, e.g. the address of a local agent page.
+// add-ins' views are WPF. It loads the installer's proxy add-ins as the console does, initializes them,
+// then applies their server configuration defaults (a proxy forwards them once its target exists),
+// shows the navigation section and the two workspace components of a stand-in contact in one window,
+// and raises login, console open, logout and console close. An optional argument replaces the
+// NetworkDomain setting, e.g. the address of a local agent page.
 using System;
 using System.Globalization;
 using System.IO;
@@ -29,6 +30,12 @@ namespace ConsoleHost
                 .Where(type => type.IsClass && !type.IsAbstract && typeof(IAddInBase).IsAssignableFrom(type))
                 .Select(type => (IAddInBase)Activator.CreateInstance(type)).ToList();
 
+            // Login and console open: their handlers do their work in Initialize, after the others.
+            foreach (var addIn in addIns.OrderBy(a => a is IEventLogin ? 1 : a is IEventConsoleOpen ? 2 : 0))
+            {
+                addIn.Initialize(context);
+            }
+
             foreach (var addIn in addIns)
             {
                 foreach (var property in addIn.GetType().GetProperties())
@@ -40,12 +47,6 @@ namespace ConsoleHost
                         property.SetValue(addIn, Convert.ChangeType(value, property.PropertyType, CultureInfo.InvariantCulture), null);
                     }
                 }
-            }
-
-            // Login and console open: their handlers do their work in Initialize, after the others.
-            foreach (var addIn in addIns.OrderBy(a => a is IEventLogin ? 1 : a is IEventConsoleOpen ? 2 : 0))
-            {
-                addIn.Initialize(context);
             }
 
             var contact = new StandInRecordContext(WorkspaceRecordType.Contact,
