@@ -27,6 +27,7 @@ namespace Quavanor.Tests
         [Fact]
         public void CustomFileWinsAndMissingOrSkippedKeysFallBackToResource()
         {
+            // The custom file writes this key twice.
             Assert.Equal("Erreur", InCulture("fr-CA", "MessageBox.Error.Caption"));
             Assert.Equal("Error", InCulture("en-US", "MessageBox.Error.Caption"));
             // Commented and malformed lines of the custom file are skipped.

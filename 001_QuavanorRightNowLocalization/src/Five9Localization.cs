@@ -153,9 +153,9 @@ namespace Quavanor.RightNow.Localization
                     continue;
                 }
 
-                // A key repeated within one file throws, and the exception ends loading. Keys and
-                // values are kept exactly as written, with no trimming.
-                result.Add(keyPair[0], keyPair[1]);
+                // A key repeated within one file keeps its last value. Keys and values are kept
+                // exactly as written, with no trimming.
+                result[keyPair[0]] = keyPair[1];
             }
 
             return result;
