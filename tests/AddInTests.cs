@@ -37,7 +37,7 @@ namespace Quavanor.Tests
             var versionFile = Path.Combine(AdapterFolder, "version");
             Directory.CreateDirectory(versionFolder);
             File.Copy(Path.Combine(OwnFolder, CTI_DLL), Path.Combine(versionFolder, CTI_DLL), true);
-            File.WriteAllText(versionFile, "9.9.9");
+            File.WriteAllText(versionFile, "9.9.9\r\n");
             try
             {
                 var context = InitAssembly();

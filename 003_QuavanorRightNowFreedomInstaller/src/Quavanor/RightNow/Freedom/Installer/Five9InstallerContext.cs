@@ -98,7 +98,7 @@ namespace Quavanor.RightNow.Freedom.Installer
             var versionFile = rnDirectory + "version";
             if (File.Exists(versionFile))
             {
-                var version = File.ReadAllText(versionFile);
+                var version = File.ReadAllText(versionFile).Trim();
                 folder = rnDirectory + CTI_FOLDER_NAME_TEMPLATE + version;
                 result = LoadAssembliesFromDir(folder);
             }
