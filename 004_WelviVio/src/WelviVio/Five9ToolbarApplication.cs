@@ -208,13 +208,13 @@ namespace WelviVio
         {
             try
             {
-                // A missing value reads as 7000, which is below the target, so it gets written.
-                if ((int)Registry.GetValue(ieEmulationRegistryKey, ieEmulationExecName, 7000) < ie11EmulationRegistryValue)
+                // A missing value or key reads as 7000, which is below the target, so it gets written.
+                if ((int)(Registry.GetValue(ieEmulationRegistryKey, ieEmulationExecName, 7000) ?? 7000) < ie11EmulationRegistryValue)
                 {
                     Registry.SetValue(ieEmulationRegistryKey, ieEmulationExecName, this.ie11EmulationRegistryValue, RegistryValueKind.DWord);
                 }
                 // The 32-bit executable name gets its own entry with the same rule.
-                if ((int)Registry.GetValue(ieEmulationRegistryKey, ieEmulationExec32Name, 7000) < ie11EmulationRegistryValue)
+                if ((int)(Registry.GetValue(ieEmulationRegistryKey, ieEmulationExec32Name, 7000) ?? 7000) < ie11EmulationRegistryValue)
                 {
                     Registry.SetValue(ieEmulationRegistryKey, ieEmulationExec32Name, this.ie11EmulationRegistryValue, RegistryValueKind.DWord);
                 }
