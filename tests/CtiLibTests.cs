@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
@@ -6,6 +8,7 @@ using System.ServiceModel.Description;
 using System.Xml.Linq;
 using ConsoleHost;
 using Microsoft.Win32;
+using Quavanor.RightNow.Freedom.CtiLib;
 using Quavanor.RightNow.Freedom.CtiLib.RightNowConnect;
 using Quavanor.RightNow.Freedom.CtiLib.RightNowConnect.CustomFields;
 using Quavanor.RightNow.Freedom.CtiLib.TabHandlers;
@@ -61,6 +64,21 @@ namespace Quavanor.Tests
             Registry.SetValue(key, "RightNow.CX.exe", 12000, RegistryValueKind.DWord);
             scripting.SetUpIeEmulation(null);
             Assert.Equal(12000, Registry.GetValue(key, "RightNow.CX.exe", null));
+        }
+
+        [Fact]
+        public void MyCallsTodayTimesAreUnixSecondsWithADotInEveryCulture()
+        {
+            var saved = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+            try
+            {
+                Assert.Equal("1.5", Five9CtiUtilities.DateTimeToUnix(new DateTime(1970, 1, 1, 0, 0, 1, 500)));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = saved;
+            }
         }
 
         [Fact]

@@ -25,7 +25,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib
         {
             // Seconds since 1970-01-01 as a string, with fractions kept, e.g. 1970-01-01
             // 00:00:01.5 gives "1.5". The Kind of dt is not checked, so pass UTC to get Unix time.
-            return Convert.ToString((dt - UNIX_BASE_TIME).TotalSeconds);
+            return Convert.ToString((dt - UNIX_BASE_TIME).TotalSeconds, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         public static DateTime AdjustTimeToRnServer(DateTime dt)

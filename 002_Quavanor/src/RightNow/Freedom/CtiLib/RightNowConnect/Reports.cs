@@ -68,7 +68,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
       {"Organization.Incident.StatusType", "incidents.status_type"},
       {"Organization.Incident.Source", "incidents.source_hierarchy"},
       {"Organization.Incident.Assigned", "incidents.assgn_acct_id"},
-      {"Organization.State", "org.state"},
+      {"Organization.State", "orgs.state"},
       {"Organization.Contact.Name.First", "contacts.first_name"},
       
       {"Answer.ID", "answers.a_id"},

@@ -187,38 +187,46 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
                 // an account fetch when another account owns it.
                 foreach (var inter in interactions)
                 {
-                    var inc = GetIncidentInformation(long.Parse(inter["socialItemId"]));
-                    // An incident counts as closed when its status type matches the cached solved
-                    // ID.
-                    if (inc.StatusWithType.StatusType.ID.id == closedStatusId)
+                    try
                     {
-                        log.InfoFormat("GetIncidentStatuses. Interaction: {0}", inter);
-                        closedList.Add(new Dictionary<string, string>(inter));
-                    }
-                    else
-                    {
-                        if (inc.AssignedTo == null)
+                        var inc = GetIncidentInformation(long.Parse(inter["socialItemId"]));
+                        // An incident counts as closed when its status type matches the cached solved
+                        // ID.
+                        if (inc.StatusWithType.StatusType.ID.id == closedStatusId)
                         {
-                            var notOpenedInteraction = new Dictionary<string, string>(inter);
-                            // An unassigned incident must have a queue, or the dereference here
-                            // throws.
-                            notOpenedInteraction.Add("groupName", RightNowCachedResources.GetIncidentQueueName(inc.Queue.ID.id));
-                            notOpenedList.Add(notOpenedInteraction);
-                            log.InfoFormat("GetIncidentStatuses. noOneOpenedInc: {0}", notOpenedInteraction);
+                            log.InfoFormat("GetIncidentStatuses. Interaction: {0}", inter);
+                            closedList.Add(new Dictionary<string, string>(inter));
                         }
                         else
                         {
-                            log.InfoFormat("GetIncidentStatuses. my Id: {0}, assignet to: {1}", 
-                                Five9CtiLibContext.Instance.RightNowGlobalContext.AccountId, inc.AssignedTo.Account.ID.id);
-                            if (inc.AssignedTo.Account.ID.id != Five9CtiLibContext.Instance.RightNowGlobalContext.AccountId)
+                            if (inc.AssignedTo == null)
                             {
-                                var agentAccount = GetAccountInformation(inc.AssignedTo.Account.ID.id);
-                                var otherInteraction = new Dictionary<string, string>(inter);
-                                otherInteraction.Add("agentName", agentAccount.Login);
-                                otherOpenedList.Add(new Dictionary<string, string>(otherInteraction));
-                                log.InfoFormat("GetIncidentStatuses. otherOpenedInc: {0}", otherInteraction);
+                                var notOpenedInteraction = new Dictionary<string, string>(inter);
+                                // An unassigned incident must have a queue, or the dereference here
+                                // throws.
+                                notOpenedInteraction.Add("groupName", RightNowCachedResources.GetIncidentQueueName(inc.Queue.ID.id));
+                                notOpenedList.Add(notOpenedInteraction);
+                                log.InfoFormat("GetIncidentStatuses. noOneOpenedInc: {0}", notOpenedInteraction);
+                            }
+                            else
+                            {
+                                log.InfoFormat("GetIncidentStatuses. my Id: {0}, assignet to: {1}", 
+                                    Five9CtiLibContext.Instance.RightNowGlobalContext.AccountId, inc.AssignedTo.Account.ID.id);
+                                if (inc.AssignedTo.Account.ID.id != Five9CtiLibContext.Instance.RightNowGlobalContext.AccountId)
+                                {
+                                    var agentAccount = GetAccountInformation(inc.AssignedTo.Account.ID.id);
+                                    var otherInteraction = new Dictionary<string, string>(inter);
+                                    otherInteraction.Add("agentName", agentAccount.Login);
+                                    otherOpenedList.Add(new Dictionary<string, string>(otherInteraction));
+                                    log.InfoFormat("GetIncidentStatuses. otherOpenedInc: {0}", otherInteraction);
+                                }
                             }
                         }
+                    }
+                    catch (Exception ex)
+                    {
+                        // A failing interaction is logged and left out, and the rest are still sorted.
+                        log.Error("Exception: " + ex.ToString());
                     }
                 }
             }

@@ -127,7 +127,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.WebBrowserInteraction
             Dictionary<string, string> result = new Dictionary<string, string>();
             try
             {
-                int currentOption = (int)Registry.GetValue(ieEmulationRegistryKey, ieEmulationExecName, 0x1B58); // 0x1B58 = 7000 (IE7 default)
+                int currentOption = (int)(Registry.GetValue(ieEmulationRegistryKey, ieEmulationExecName, 0x1B58) ?? 0x1B58); // 0x1B58 = 7000 (IE7 default), also when the key is missing
                 if (currentOption < ieEmulationRegistryValue)
                 {
                     Registry.SetValue(ieEmulationRegistryKey, ieEmulationExecName, ieEmulationRegistryValue, RegistryValueKind.DWord);

@@ -69,6 +69,10 @@ namespace Quavanor.RightNow.Freedom.CtiLib.Modules.Call {
 
         public void CallCreated(Dictionary<string, string> messageDict) {
             log.Info("Call created " + messageDict["Id"]);
+            // A toast still open for an earlier call is closed, as its buttons would act on this call.
+            if (toastCall != null && toastCall.IsLoaded) {
+                toastCall.Close();
+            }
             // Properties are filled before the toast is built, so the toast sees this call's data.
             UpdateCallProperties(messageDict);
             log.Info("Add call toast");
@@ -110,7 +114,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.Modules.Call {
                 toastCall.Close();
                 toastCall = null;
             } else {
-                log.InfoFormat("No toast for call or call id is wrong. CallInfo.id:{0}, call deleted id:{1}", this.CallInfo.Id, id);
+                log.InfoFormat("No toast for call or call id is wrong. CallInfo.id:{0}, call deleted id:{1}", this.CallInfo?.Id, id);
             }
         }
         

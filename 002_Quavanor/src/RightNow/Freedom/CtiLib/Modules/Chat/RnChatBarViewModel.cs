@@ -180,6 +180,8 @@ namespace Quavanor.RightNow.Freedom.CtiLib.Modules.Chat
                     {
                         log.Info("Invalid chat client ID");
                         ChatLoginFailed();
+                        // Left logged out, so a later Login can try again.
+                        return;
                     }
                 }
             }

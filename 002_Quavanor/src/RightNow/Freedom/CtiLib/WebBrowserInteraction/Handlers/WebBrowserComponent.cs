@@ -105,7 +105,8 @@ namespace Quavanor.RightNow.Freedom.CtiLib.WebBrowserInteraction.Handlers {
 
         /// <summary>
         /// The hosting page is told first, for windows and tabs alike. After that, the window entry
-        /// is removed, or the editor is closed.
+        /// is removed, or the editor is closed. A window closed here is detached from window_Closed
+        /// first, so the page is told only once.
         /// </summary>
         public static void CloseWebBrowser(string dialogName) {
             dynamic callback = removePageCallback;
@@ -113,6 +114,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.WebBrowserInteraction.Handlers {
                 callback(dialogName);
             }
             if (browserWindows.ContainsKey(dialogName)) {
+                browserWindows[dialogName].Closed -= window_Closed;
                 browserWindows[dialogName].Close();
                 browserWindows.Remove(dialogName);
                 log.Info("Browser closed " + dialogName);
