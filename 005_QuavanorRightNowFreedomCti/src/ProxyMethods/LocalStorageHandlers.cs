@@ -119,11 +119,8 @@ namespace Quavanor.RightNow.Freedom.Cti.ProxyMethods
             try
             {
                 string pageIdStr = pageId.ToString();
-                // Only the first dialog name pointing at this page is removed; any others keep
-                // pointing at the dropped page.
-                var jsonAsync = dialogNameToPageIdMap.FirstOrDefault(el => el.Value == pageIdStr);
-                // The default pair has a null Key, which signals that no dialog maps to this page.
-                if (jsonAsync.Key != null)
+                // Every dialog name pointing at this page is removed.
+                foreach (var jsonAsync in dialogNameToPageIdMap.Where(el => el.Value == pageIdStr).ToList())
                 {
                     log.Debug("RemoveLocalStorage remove dialogName:" + jsonAsync.Key);
                     dialogNameToPageIdMap.Remove(jsonAsync.Key);

@@ -498,12 +498,18 @@ namespace Quavanor.RightNow.Freedom.Cti.UI
                 {
                     // This close is cancelled and a save is run instead. The handlers are removed
                     // first, so the Saving and Closing events raised by that save do not reach
-                    // this panel again.
+                    // this panel again. The record stays open, so the snapshot is then taken
+                    // from the saved values and the handlers are attached again.
                     case MessageBoxResult.Yes: //save changes
                         {
                             Unsubscribe();
                             SaveCurrentValues(contact);
                             _recordContext.ExecuteEditorCommand(EditorCommand.Save);
+                            UpdateCurrentPhones();
+                            _recordContext.DataLoaded += recordContextLoaded;
+                            _recordContext.Saving += recordContextSaving;
+                            _recordContext.Saved += recordContextSaved;
+                            _recordContext.Closing += recordContextClosing;
                             e.Cancel = true;
                             break;
                         }
