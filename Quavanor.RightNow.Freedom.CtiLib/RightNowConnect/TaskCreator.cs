@@ -106,13 +106,13 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
             if (objType is WorkspaceRecordType)
             {
                 // Advice from RN. Dropping RN namespace.
-                var namedId = RnTypes.CreateNamedID(id % 10000000000);
+                var namedId = RnTypes.CreateNamedID(id % RnTypes.WORKSPACE_BASE_ID);
                 AssignWorkspaceType((WorkspaceRecordType)objType, namedId, newTask);
             }
             else if (objType is RnTypes.EditorTypes)
             {
                 // Dropping RN namespace and workspace type (we're using only 12 lowest digits).
-                var namedId = RnTypes.CreateNamedID(id % 1000000000000);
+                var namedId = RnTypes.CreateNamedID(id % RnTypes.EDITOR_BASE_ID);
                 AssignEditorType((RnTypes.EditorTypes)objType, namedId, newTask);
             }
         }

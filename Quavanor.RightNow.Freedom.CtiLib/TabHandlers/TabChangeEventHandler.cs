@@ -57,7 +57,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.TabHandlers
                 var workspace = RightNowRecordOpener.WorkspaceToIdMap.FirstOrDefault(el => el.Value == parts[0]);
                 bool isWorkspace = workspace.Value != null;
 
-                var editorType = Quavanor.RightNow.Freedom.CtiLib.RightNowConnect.RnTypes.EditorTypes.None;
+                var editorType = EditorTypes.None;
                 // The editor type is taken from the text after the last dot of the first segment.
                 // If TryParse fails, editorType is left at its default value.
                 var typeName = parts[0].Substring(parts[0].LastIndexOf('.') + 1);
@@ -177,7 +177,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.TabHandlers
                         // stay below ten billion.
                         var selectedTab = new RnObjectTab
                         {
-                            objectId = (workspaceId + (int)workspaceType * 10000000000).ToString(),
+                            objectId = (workspaceId + (int)workspaceType * WORKSPACE_BASE_ID).ToString(),
                             objectName = workspaceName,
                             objectType = workspaceType.ToString()
                         };
@@ -293,7 +293,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.TabHandlers
                     // id is 2000000000007.
                     var selectedTab = new RnObjectTab
                     {
-                        objectId = (id + (int)type * 1000000000000).ToString(),
+                        objectId = (id + (int)type * EDITOR_BASE_ID).ToString(),
                         objectName = "Id " + id,
                         objectType = EditorNames[type]
                     };

@@ -122,7 +122,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.UI
                     if (!string.IsNullOrEmpty(objName))
                     {
                         // recid consists of 2 parts: [record_id] below ten billion, [workspace_type] above it, as for visited records
-                        tabObj.objectId = (objId + ((int)workspaceType) * RightNowConnect.RnTypes.WORKSPACE_BASE_ID).ToString();
+                        tabObj.objectId = (objId + (int)workspaceType * RightNowConnect.RnTypes.WORKSPACE_BASE_ID).ToString();
                         tabObj.objectName = objName;
                         tabObj.objectType = workspaceType.ToString();
                         return tabObj;
