@@ -19,7 +19,7 @@ namespace Quavanor.RightNow.Localization
         private const string CUSTOM_LOCALE_NAME_PATTERN = "*.txt";
         private const string CUSTOM_LOCALE_FILE_PREFIX = "lang";
         private const string LOCALE_RESOURCE = "Quavanor.RightNow.Localization.Resources.lang";
-        private const string INTSALLER_ASSEMBLY_NAME = "Quavanor.RightNow.Freedom.Installer.dll";
+        private const string INSTALLER_ASSEMBLY_NAME = "Quavanor.RightNow.Freedom.Installer.dll";
         private const string CUSTOM_LOCALIZATION_ADDIN_PATH = "Quavanor.OracleSvC.CustomLocalization\\locales\\";
 
         private static readonly ILog log = LogManager.GetLogger(typeof(Five9Localization));
@@ -84,7 +84,7 @@ namespace Quavanor.RightNow.Localization
         {
             // Locates the install folder through the already loaded installer assembly. The result
             // is null when that assembly is not loaded.
-            var assemblyInstaller = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(el => el.ManifestModule.Name.Equals(INTSALLER_ASSEMBLY_NAME));
+            var assemblyInstaller = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(el => el.ManifestModule.Name.Equals(INSTALLER_ASSEMBLY_NAME));
 
             if (assemblyInstaller == null)
             {

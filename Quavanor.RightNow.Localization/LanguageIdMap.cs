@@ -5,7 +5,7 @@ namespace Quavanor.RightNow.Localization
 {
     public class LanguageIdMap
     {
-        private static readonly Dictionary<Int32, string> languadeIdMap = new Dictionary<Int32, string>() {
+        private static readonly Dictionary<Int32, string> languageIdMap = new Dictionary<Int32, string>() {
             { 1, "en-US"},
             { 6, "es-ES"},
             { 8, "fr-CA"},
@@ -19,13 +19,13 @@ namespace Quavanor.RightNow.Localization
         /// </summary>
         public static string GetCultureNameFromLangId(int langId)
         {
-            if (languadeIdMap.ContainsKey(langId))
+            if (languageIdMap.ContainsKey(langId))
             {
-                return languadeIdMap[langId];
+                return languageIdMap[langId];
             }
 
             // Id 1 must stay in the map, because it is the default.
-            return languadeIdMap[1];
+            return languageIdMap[1];
         }
     }
 }
