@@ -113,7 +113,7 @@ namespace Quavanor.RightNow.Freedom.Installer
             }
         }
 
-        public bool isAssemblyInitialized()
+        public bool IsAssemblyInitialized()
         {
             if( assembly == null)
             {

@@ -41,7 +41,7 @@ namespace Quavanor.Tests
             try
             {
                 var context = InitAssembly();
-                Assert.True(Five9InstallerContext.Instance.isAssemblyInitialized());
+                Assert.True(Five9InstallerContext.Instance.IsAssemblyInitialized());
                 Assert.Contains(context.Messages, m => m.StartsWith("Load assembly file: ") && m.Contains("Cti-9.9.9") && m.EndsWith(CTI_DLL));
                 Assert.DoesNotContain(context.Messages, m => m.StartsWith("Version file is missed"));
             }
@@ -52,7 +52,7 @@ namespace Quavanor.Tests
             }
 
             var fallback = InitAssembly();
-            Assert.True(Five9InstallerContext.Instance.isAssemblyInitialized());
+            Assert.True(Five9InstallerContext.Instance.IsAssemblyInitialized());
             Assert.Contains(fallback.Messages, m => m.StartsWith("Version file is missed"));
             Assert.Contains("Load assembly file: " + Path.Combine(OwnFolder, CTI_DLL), fallback.Messages);
         }

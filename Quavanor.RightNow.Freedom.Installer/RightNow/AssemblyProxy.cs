@@ -40,13 +40,13 @@ namespace Quavanor.RightNow.Freedom.Installer.RightNow
         /// </summary>
         private bool InitAssembly(IGlobalContext context)
         {
-            if (!Five9InstallerContext.Instance.isAssemblyInitialized())
+            if (!Five9InstallerContext.Instance.IsAssemblyInitialized())
             {
                 context.LogMessage("Quavanor RightNow CTI " + Assembly.GetExecutingAssembly().GetName().Version + " initializing");
                 // Must be set before InitAssembly, since loading logs through this context.
                 Five9InstallerContext.Instance.RightNowGlobalContext = context;
                 Five9InstallerContext.Instance.InitAssembly();
-                if (!Five9InstallerContext.Instance.isAssemblyInitialized())
+                if (!Five9InstallerContext.Instance.IsAssemblyInitialized())
                 {
                     context.LogMessage("Quavanor RightNow adapter is not installed!");
                     MessageBox.Show("Quavanor RightNow CTI adapter is not installed.\nPlease install it and restart the RightNow client", "Quavanor CTI adapter is missed", MessageBoxButton.OK, MessageBoxImage.Hand);
@@ -141,27 +141,24 @@ namespace Quavanor.RightNow.Freedom.Installer.RightNow
             return ret;
         }
 
-        /// <summary>
-        /// The parameter holds a property name, not a method name.
-        /// </summary>
-        public object GetProperty(string method)
+        public object GetProperty(string property)
         {
             object ret = null;
             try
             {
                 if (this.instance == null)
                 {
-                    var msg = "Instance is empty. Cannot get property " + method;
+                    var msg = "Instance is empty. Cannot get property " + property;
                     Five9InstallerContext.Instance.RightNowGlobalContext.LogMessage(msg);
                     return ret;
                 }
 
-                var methodInfo = type.GetProperty(method);
-                ret = methodInfo.GetValue(instance, null);
+                var propertyInfo = type.GetProperty(property);
+                ret = propertyInfo.GetValue(instance, null);
             }
             catch (Exception e)
             {
-                Five9InstallerContext.Instance.RightNowGlobalContext?.LogMessage("Cannot get property " + method);
+                Five9InstallerContext.Instance.RightNowGlobalContext?.LogMessage("Cannot get property " + property);
                 Five9InstallerContext.Instance.RightNowGlobalContext?.LogMessage(e.Message + e.StackTrace);
             }
             return ret;
@@ -170,23 +167,23 @@ namespace Quavanor.RightNow.Freedom.Installer.RightNow
         /// <summary>
         /// A missing property or a value of the wrong type is logged, not thrown.
         /// </summary>
-        public void SetProperty(string method, object value)
+        public void SetProperty(string property, object value)
         {
             try
             {
                 if (this.instance == null)
                 {
-                    var msg = "Instance is empty. Cannot set property " + method;
+                    var msg = "Instance is empty. Cannot set property " + property;
                     Five9InstallerContext.Instance.RightNowGlobalContext.LogMessage(msg);
                     return;
                 }
 
-                var methodInfo = type.GetProperty(method);
-                methodInfo.SetValue(instance, value, null);
+                var propertyInfo = type.GetProperty(property);
+                propertyInfo.SetValue(instance, value, null);
             }
             catch (Exception e)
             {
-                Five9InstallerContext.Instance.RightNowGlobalContext?.LogMessage("Cannot set property " + method);
+                Five9InstallerContext.Instance.RightNowGlobalContext?.LogMessage("Cannot set property " + property);
                 Five9InstallerContext.Instance.RightNowGlobalContext?.LogMessage(e.Message + e.StackTrace);
             }
         }
