@@ -39,15 +39,12 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
             // channel is created.
             Five9CtiLibContext.Instance.RightNowGlobalContext.PrepareConnectSession(cf);
 
-		    var channel = cf.CreateChannel();
-
-            return channel;
+            return cf.CreateChannel();
 		}
 
-		private static ClientInfoHeader getClientInfoHeader()
+		private static ClientInfoHeader GetClientInfoHeader()
 		{
-			var objClientInfoHeader = new ClientInfoHeader { AppID = "Quavanor RightNow CTI" };
-			return objClientInfoHeader;
+			return new ClientInfoHeader { AppID = "Quavanor RightNow CTI" };
 		}
 
         private static IList<long> GetObjectIdsFromQuery(string query, string entityName, string predicate)
@@ -57,7 +54,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
             {
                 //prepare request for count 
                 var request = new QueryCSVRequest(
-                    getClientInfoHeader(),
+                    GetClientInfoHeader(),
                     String.Format(query,
                     entityName,
                     predicate),
@@ -116,7 +113,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.RightNowConnect
 			{
 				//prepare request for count 
 				var request = new QueryCSVRequest(
-					getClientInfoHeader(),
+					GetClientInfoHeader(),
 					String.Format("USE REPORT; SELECT count() FROM {0} WHERE {1}",
 					entityName,
 					predicate),

@@ -12,13 +12,13 @@ namespace Quavanor.RightNow.Freedom.CtiLib.Modules.Call {
 
         private ToastWindow toastCall;
 
-        private bool _allowReject;
+        private bool _canReject;
         public bool CanReject {
             get {
-                return _allowReject;
+                return _canReject;
             }
             set {
-                _allowReject = value;
+                _canReject = value;
                 OnPropertyChanged(() => CanReject);
             }
         }
