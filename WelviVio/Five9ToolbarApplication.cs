@@ -12,7 +12,6 @@ using log4net;
 using Five9IEToolbar;
 using Five9IEToolbar.Settings;
 
-using UrlUtil = Five9IEToolbar.Settings.Storage;
 using System.IO;
 using Microsoft.Win32;
 using System.Diagnostics;
@@ -67,12 +66,12 @@ namespace WelviVio
             log.Debug("CreateApp");
             string addon_version = Uri.EscapeUriString(Assembly.GetExecutingAssembly().GetName().Version.ToString());
             addon_version = addon_version.Remove(addon_version.LastIndexOf('.'));
-            string toolbarUrl = "https://" + UrlUtil.FreedomHost + "/clients/integrations/" + toolbarHtml;
+            string toolbarUrl = "https://" + Storage.FreedomHost + "/clients/integrations/" + toolbarHtml;
             toolbarUrl += "?addon=" + Uri.EscapeUriString(addonName);
             toolbarUrl += "&addon_version=" + addon_version;
-            toolbarUrl += "&allusers=" + UrlUtil.AllUsers;
+            toolbarUrl += "&allusers=" + Storage.AllUsers;
 
-            string idpLoginUrl = UrlUtil.IdpLoginUrl;
+            string idpLoginUrl = Storage.IdpLoginUrl;
             if (!string.IsNullOrEmpty(idpLoginUrl))
             {
                 toolbarUrl += "&idpLoginUrl=" + Uri.EscapeDataString(idpLoginUrl);
