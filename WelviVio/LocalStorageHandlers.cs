@@ -141,7 +141,7 @@ namespace WelviVio
                 string pageIdStr = String.Empty;
                 if (pageId != null)
                 {
-                    pageIdStr = (string)pageId.ToString();
+                    pageIdStr = pageId.ToString();
                 }
 
                 var callbackJsonObject = jsonEvent.ToString();

@@ -120,10 +120,10 @@ namespace Quavanor.RightNow.Freedom.Cti.ProxyMethods
             {
                 string pageIdStr = pageId.ToString();
                 // Every dialog name pointing at this page is removed.
-                foreach (var jsonAsync in dialogNameToPageIdMap.Where(el => el.Value == pageIdStr).ToList())
+                foreach (var dialogNameEntry in dialogNameToPageIdMap.Where(el => el.Value == pageIdStr).ToList())
                 {
-                    log.Debug("RemoveLocalStorage remove dialogName:" + jsonAsync.Key);
-                    dialogNameToPageIdMap.Remove(jsonAsync.Key);
+                    log.Debug("RemoveLocalStorage remove dialogName:" + dialogNameEntry.Key);
+                    dialogNameToPageIdMap.Remove(dialogNameEntry.Key);
                 }
             }
             catch (Exception err)
