@@ -16,7 +16,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.Modules.Chat
     /// </summary>
     public class RnChatBarViewModel
     {
-        // Maximum amout of time to login to RN chat.
+        // Maximum amount of time to login to RN chat.
         private const int CHAT_LOGIN_TIMEOUT = 10000;
         private static readonly ILog log = LogManager.GetLogger(typeof(RnChatBarViewModel));
 

@@ -24,7 +24,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.UI.Toast
         /// A call toast closes only once duration has passed, the mouse is off it, and its
         /// LastActivity grace is over; hovering keeps it open past duration.
         /// </summary>
-        protected override void m_DispatcherTimer_Tick(object sender, EventArgs e)
+        protected override void dispatcherTimer_Tick(object sender, EventArgs e)
         {
             try
             {

@@ -63,9 +63,9 @@ namespace Quavanor.RightNow.Freedom.CtiLib.UI.Toast
             }
         }
 
-        protected override void m_DispatcherTimer_Tick(object sender, EventArgs e)
+        protected override void dispatcherTimer_Tick(object sender, EventArgs e)
         {
-            base.m_DispatcherTimer_Tick(sender, e);
+            base.dispatcherTimer_Tick(sender, e);
 
             // Updates the seconds left on the Reject button after each tick; for duration 30 and
             // 12 seconds passed it shows "Reject (18)".

@@ -39,7 +39,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.UI.Toast
                 IsEnabled = false
             };
 
-            _dispatcherTimer.Tick += m_DispatcherTimer_Tick;
+            _dispatcherTimer.Tick += dispatcherTimer_Tick;
 
             Loaded += ToastWindow_Loaded;
 
@@ -48,7 +48,7 @@ namespace Quavanor.RightNow.Freedom.CtiLib.UI.Toast
             Initialized += ToastWindow_Initialized;
         }
 
-        protected virtual void m_DispatcherTimer_Tick(object sender, EventArgs e)
+        protected virtual void dispatcherTimer_Tick(object sender, EventArgs e)
         {
             // Elapsed time is measured from construction, not from when the window was loaded or
             // shown.
@@ -91,21 +91,21 @@ namespace Quavanor.RightNow.Freedom.CtiLib.UI.Toast
             _dispatcherTimer.Start();
         }
 
-        private void PrepareToast(ToastWindow _toast)
+        private void PrepareToast(ToastWindow toast)
         {
             // Starts the toast as inactive, with a 5 second grace before LastActivity counts as
             // past.
-            _toast.LastActivity = DateTime.Now.AddSeconds(5);
-            _toast.InactiveToast = true;
-            _toast.MouseEnter += toast_MouseEnter;
-            _toast.MouseLeave += toast_MouseLeave;
-            _toast.Closed += toast_Closed;
+            toast.LastActivity = DateTime.Now.AddSeconds(5);
+            toast.InactiveToast = true;
+            toast.MouseEnter += toast_MouseEnter;
+            toast.MouseLeave += toast_MouseLeave;
+            toast.Closed += toast_Closed;
 
             var workAreaRect = SystemParameters.WorkArea;
             // Places the window 1 pixel in from the bottom-right corner of the work area, so Width
             // and Height must be set before Initialized fires.
-            _toast.Left = workAreaRect.Right - (_toast.Width + 1);
-            _toast.Top  = workAreaRect.Bottom - (_toast.Height + 1);
+            toast.Left = workAreaRect.Right - (toast.Width + 1);
+            toast.Top  = workAreaRect.Bottom - (toast.Height + 1);
         }
 
         private void toast_Closed(object sender, EventArgs e)
