@@ -154,7 +154,7 @@ namespace WelviVio
             log.Info("IsValidUrl: " + url);
             // The handler is process-wide, so it is removed in finally whether the request
             // succeeds or throws.
-            ServicePointManager.ServerCertificateValidationCallback += AcceptAllCertifications;
+            ServicePointManager.ServerCertificateValidationCallback += ValidateServerCertificate;
             try
             {
                 var httpWebRequest = WebRequest.Create(url) as HttpWebRequest;
@@ -175,13 +175,13 @@ namespace WelviVio
             }
             finally
             {
-                ServicePointManager.ServerCertificateValidationCallback -= AcceptAllCertifications;
+                ServicePointManager.ServerCertificateValidationCallback -= ValidateServerCertificate;
             }
         }
 
-        private bool AcceptAllCertifications(object sender, System.Security.Cryptography.X509Certificates.X509Certificate certification, System.Security.Cryptography.X509Certificates.X509Chain chain, System.Net.Security.SslPolicyErrors sslPolicyErrors)
+        private bool ValidateServerCertificate(object sender, System.Security.Cryptography.X509Certificates.X509Certificate certification, System.Security.Cryptography.X509Certificates.X509Chain chain, System.Net.Security.SslPolicyErrors sslPolicyErrors)
         {
-            log.Debug("AcceptAllCertifications");
+            log.Debug("ValidateServerCertificate");
             // Accepts a certificate only when there are no policy errors.
             return sslPolicyErrors == System.Net.Security.SslPolicyErrors.None;
         }
